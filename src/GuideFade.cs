@@ -27,7 +27,7 @@ public class GuideFade : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-	
+		StartCoroutine(Fade());
 		
 	}
 	
