@@ -98,10 +98,9 @@ static class Program
 		camera.tag = "MainCamera";
 		GameObject music = new GameObject("Music");
 		music.AddComponent<DisableDestroy>();
+		AudioSource source = music.AddComponent<AudioSource>();
 		if (firstMusic == null)
-			firstMusic = music.AddComponent<AudioSource>();
-		else
-			music.AddComponent<AudioSource>();
+			firstMusic = source;
 		return camera.AddComponent<Camera>();
 	}
 
