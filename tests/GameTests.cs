@@ -60,15 +60,17 @@ public class GameTests
 	{
 		MagicCircle_DataRow row = new MagicCircle_DataRow("1", "1,,2.5,3", "255,128,0", "1,2,3,4", " circle ");
 		Assert.Equal("(1.0, 2.5, 3.0)", row[0]);
-		Assert.Equal("RGBA(255, 128, 0, 0)", row.GetStringData("unfitColor"));
+		Assert.Equal("RGBA(255, 128, 0, 255)", row.GetStringData("unfitColor"));
 		Assert.Equal("RGBA(1, 2, 3, 4)", row.GetStringDataByIndex(2));
 		Assert.Equal("circle", row.GetStringData("objectName"));
-		Assert.StartsWith("{fitPosition : (1.0, 2.5, 3.0)} {unfitColor : RGBA(255, 128, 0, 0)}", row.ToString());
+		Assert.StartsWith("{fitPosition : (1.0, 2.5, 3.0)} {unfitColor : RGBA(255, 128, 0, 255)}", row.ToString());
 		StringWriter errors = new StringWriter();
 		Console.SetError(errors);
-		Assert.Equal("RGBA(255, 0, 0, 0)", new MagicCircle_DataRow("2", "0,0,0", "255,300,x", "0,0,0", "c")[1]);
+		row = new MagicCircle_DataRow("2", "0,0,0", "255,300,x", "0,0,0", "c");
+		Assert.Equal("RGBA(255, 0, 0, 255)", row[1]);
+		Assert.Equal("RGBA(0, 0, 0, 255)", row[2]);
 		Assert.Contains("Component: 300 parameter 1", errors.ToString());
-		Assert.Throws<IndexOutOfRangeException>(() => new MagicCircle_DataRow("3", "1,2", "0,0,0", "0,0,0", "c"));
+		Assert.Equal("(1.0, 2.0, 0.0)", new MagicCircle_DataRow("3", "1,2", "0,0,0", "0,0,0", "c")[0]);
 		Assert.Contains("Incorrect number of parameters for Vector3 in 1,2", errors.ToString());
 	}
 

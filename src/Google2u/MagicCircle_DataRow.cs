@@ -27,16 +27,16 @@ namespace Google2u
 		{
 			{
 				// Empty entries are dropped, so "1,,2,3" still yields three parts; fewer than
-				// three logs an error and then throws an index error in the loop below.
+				// three logs an error and the missing parts stay 0.
 				string[] values = __fitPosition.Split(new char[] {','}, StringSplitOptions.RemoveEmptyEntries);
 				if(values.Length != 3)
 				{
 					Debug.LogError("Incorrect number of parameters for Vector3 in " + __fitPosition);
 				}
-				float[] floatValues = new float[values.Length];
-				// Always reads exactly three parts, so a fourth part is ignored after the error is
+				float[] floatValues = new float[3];
+				// Reads at most three parts, so a fourth part is ignored after the error is
 				// logged.
-				for(int n = 0; n < 3; ++n)
+				for(int n = 0; n < Math.Min(values.Length, 3); ++n)
 				{
 					float outValue;
 					// InvariantCulture keeps the dot as the decimal mark, so "1.5" parses the same
@@ -63,7 +63,7 @@ namespace Google2u
 					Debug.LogError("Incorrect number of parameters for Color32 in " + __unfitColor);
 				}
 				// A failed part is logged and left at 0 rather than stopping the row.
-				byte[] byteValues = new byte[values.Length];
+				byte[] byteValues = new byte[Math.Max(values.Length, 3)];
 				for(int n = 0; n < values.Length; ++n)
 				{
 					byte outValue;
@@ -79,11 +79,14 @@ namespace Google2u
 				_unfitColor.r = byteValues[0];
 				_unfitColor.g = byteValues[1];
 				_unfitColor.b = byteValues[2];
-				// With only three values alpha stays at whatever the struct already held, which is
-				// 0 for a new row.
+				// With only three values the colour is opaque.
 				if(values.Length == 4)
 				{
 					_unfitColor.a = byteValues[3];
+				}
+				else
+				{
+					_unfitColor.a = 255;
 				}
 			}
 			{
@@ -92,7 +95,7 @@ namespace Google2u
 				{
 					Debug.LogError("Incorrect number of parameters for Color32 in " + __fitColor);
 				}
-				byte[] byteValues = new byte[values.Length];
+				byte[] byteValues = new byte[Math.Max(values.Length, 3)];
 				for(int n = 0; n < values.Length; ++n)
 				{
 					byte outValue;
@@ -111,6 +114,10 @@ namespace Google2u
 				if(values.Length == 4)
 				{
 					_fitColor.a = byteValues[3];
+				}
+				else
+				{
+					_fitColor.a = 255;
 				}
 			}
 			// Trimmed so stray spaces around the name do not break lookups by name.
