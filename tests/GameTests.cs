@@ -22,7 +22,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J1_CameraSwaysWithinItsAmountForEver ()
+	public void CameraSwaysWithinItsAmountForEver ()
 	{
 		Transform camera = new GameObject("Main Camera").AddComponent<CameraSway>().transform;
 		Vector3 p = camera.position;
@@ -42,7 +42,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J2_FirstMusicLastsAndLaterCopiesGo ()
+	public void FirstMusicLastsAndLaterCopiesGo ()
 	{
 		AudioSource first = Music();
 		Engine.Frame(0.1f);
@@ -56,7 +56,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J3_RowReadsColumnsAndLogsBadParts ()
+	public void RowReadsColumnsAndLogsBadParts ()
 	{
 		MagicCircle_DataRow row = new MagicCircle_DataRow("1", "1,,2.5,3", "255,128,0", "1,2,3,4", " circle ");
 		Assert.Equal("(1.0, 2.5, 3.0)", row[0]);
@@ -84,7 +84,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J4_GuideLabelFadesOutStaysHiddenAndComesBack ()
+	public void GuideLabelFadesOutStaysHiddenAndComesBack ()
 	{
 		SpriteRenderer label = Label(true);
 		Run(0.9f);
@@ -101,7 +101,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J5_LevelButtonFadesToBlackThenLoadsItsLevel ()
+	public void LevelButtonFadesToBlackThenLoadsItsLevel ()
 	{
 		GameObject button = new GameObject("Level 1");
 		button.AddComponent<LevelButton>().levelName = "puzzle";
@@ -117,7 +117,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J6_ClickOnTitleOpensLevelSelectOnce ()
+	public void ClickOnTitleOpensLevelSelectOnce ()
 	{
 		GameObject text = new GameObject("Title"), level = new GameObject("Level 1");
 		level.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
@@ -154,7 +154,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J7_PuzzleFadesInAndFinishesWhenAllPiecesArePlaced ()
+	public void PuzzleFadesInAndFinishesWhenAllPiecesArePlaced ()
 	{
 		CC_Vintage vintage;
 		Puzzle puzzle = PuzzleLevel(out vintage);
@@ -176,7 +176,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J7_ReleasingKeyAFinishesThePuzzleAtOnce ()
+	public void ReleasingKeyAFinishesThePuzzleAtOnce ()
 	{
 		CC_Vintage vintage;
 		Puzzle puzzle = PuzzleLevel(out vintage);
@@ -194,7 +194,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J8_ZoomPinchesAndWheelsWithinLimits ()
+	public void ZoomPinchesAndWheelsWithinLimits ()
 	{
 		Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
 		camera.gameObject.AddComponent<Zoom>();
