@@ -121,7 +121,7 @@ namespace Google2u
 				}
 			}
 			// Trimmed so stray spaces around the name do not break lookups by name.
-			_objectName = (string)__objectName.Trim();
+			_objectName = __objectName.Trim();
 		}
 		/// <summary>
 		/// Counts the four data columns; the id is not stored, so index 0 is the position.
